@@ -1,0 +1,20 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Opens another game's store page.
+/// </summary>
+public class Link_GunFireDefense : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {
+		
+		// Matches the click sound to the saved volume.
+		GetComponent<UIButtonSound>().volume=MyDefine.volumn;
+	}
+	
+	void OnClick(){
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.dallevex.gunfiredefense");
+	}
+}
