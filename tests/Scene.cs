@@ -33,6 +33,20 @@ public abstract class Scene
         return go;
     }
 
+    /// <summary>An object holding one component, which is returned.</summary>
+    protected static T Add<T>(string name, GameObject parent = null) where T : Component, new()
+    {
+        return Make(name, parent, typeof(T)).GetComponent<T>();
+    }
+
+    /// <summary>An inactive object, as a hidden panel or a prefab is.</summary>
+    protected static GameObject Hidden(string name, GameObject parent = null)
+    {
+        GameObject go = Make(name, parent);
+        go.SetActive(false);
+        return go;
+    }
+
     /// <summary>A button with its click sound, as NGUI buttons have.</summary>
     protected static GameObject Button(string name, GameObject parent = null, params System.Type[] components)
     {
