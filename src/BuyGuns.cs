@@ -134,7 +134,7 @@ public class BuyGuns : MonoBehaviour {
 			}
 			else if(gameObject.name == "BBuyAW50Bullet")
 			{
-				PlayerPrefs.SetInt ("AW50num",PlayerPrefs.GetInt("AW50num",0)+5);
+				PlayerPrefs.SetInt ("AW50num",PlayerPrefs.GetInt("AW50num",10)+5);
 				bulletLeft.text=""+PlayerPrefs.GetInt("AW50num",0);
 			}
 			else if(gameObject.name == "BBuyM4A1Bullet")
