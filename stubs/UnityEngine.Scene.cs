@@ -203,7 +203,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : class
@@ -295,11 +294,6 @@ namespace UnityEngine
         public void Translate(Vector3 translation, Space relativeTo)
         {
             localPosition = localPosition + translation;
-        }
-
-        internal override Component Copy()
-        {
-            throw new InvalidOperationException("a Transform is made with its GameObject");
         }
     }
 

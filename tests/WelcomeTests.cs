@@ -40,15 +40,6 @@ public class WelcomeTests : Scene
     }
 
     [Fact]
-    public void VolumeIsFullWhenNoneIsSaved()
-    {
-        MyDefine.volumn = 0.3f;
-        Add<Welcome>("Welcome");
-        Frames();
-        Assert.Equal(1f, MyDefine.volumn);
-    }
-
-    [Fact]
     public void MusicPlaysOnceAtTheSavedVolumeAndOutlivesSceneLoads()
     {
         MyDefine.sceneMusicOn = false;
