@@ -95,9 +95,15 @@ namespace UnityEngine
             activeSelf = value;
             for (int i = 0; i < subtree.Count; i++)
                 if (before[i] != subtree[i].activeInHierarchy)
-                    foreach (Behaviour b in subtree[i].components.OfType<Behaviour>().ToArray())
-                        if (b.awoken && b.enabled)
-                            Call(b, value ? "OnEnable" : "OnDisable");
+                    subtree[i].Notify(value ? "OnEnable" : "OnDisable");
+        }
+
+        /// <summary>Sends the message to the components that have come alive and are enabled.</summary>
+        void Notify(string message)
+        {
+            foreach (Behaviour b in components.OfType<Behaviour>().ToArray())
+                if (b.awoken && b.enabled)
+                    Call(b, message);
         }
 
         public T GetComponent<T>() where T : class
@@ -162,14 +168,13 @@ namespace UnityEngine
         /// <summary>Removes the object and its children from the scene, after OnDisable.</summary>
         internal void Remove()
         {
-            foreach (GameObject go in Subtree())
+            List<GameObject> subtree = Subtree();
+            foreach (GameObject go in subtree)
             {
                 if (go.activeInHierarchy)
-                    foreach (Behaviour b in go.components.OfType<Behaviour>().ToArray())
-                        if (b.awoken && b.enabled)
-                            Call(b, "OnDisable");
+                    go.Notify("OnDisable");
             }
-            foreach (GameObject go in Subtree())
+            foreach (GameObject go in subtree)
             {
                 go.destroyed = true;
                 all.Remove(go);
