@@ -14,7 +14,7 @@ public class BExit : MonoBehaviour
     void Awake()
     {
         // Awake caches the tween so it exists before any click can call Show.
-        exitTweenScale = gameObject.GetComponent<TweenScale>();
+        exitTweenScale = exitPanel.GetComponent<TweenScale>();
     }
 
     void Show()

@@ -113,9 +113,10 @@ public class WelcomeTests : Scene
     [Fact]
     public void ExitPanelShowsHalfASecondAfterTheClickAndOnlyOnce()
     {
-        GameObject exitPanel = Hidden("ExitPanel");
-        GameObject exit = Button("BExit", null, typeof(TweenScale), typeof(BExit));
-        exit.GetComponent<TweenScale>().enabled = false;
+        GameObject exitPanel = Make("ExitPanel", null, typeof(TweenScale));
+        exitPanel.SetActive(false);
+        exitPanel.GetComponent<TweenScale>().enabled = false;
+        GameObject exit = Button("BExit", null, typeof(BExit));
         exit.GetComponent<BExit>().exitPanel = exitPanel;
         Frames();
 
@@ -124,7 +125,7 @@ public class WelcomeTests : Scene
         Assert.False(exitPanel.activeSelf);
         Frames(1, 0.1f);
         Assert.True(exitPanel.activeSelf);
-        Assert.True(exit.GetComponent<TweenScale>().enabled);
+        Assert.True(exitPanel.GetComponent<TweenScale>().enabled);
 
         // A click while the panel shows starts nothing that would bring it back.
         Click(exit);
