@@ -13,7 +13,7 @@ public class Welcome : MonoBehaviour
         Screen.sleepTimeout = -1;
 
         // OR with 6 sets bits 1 and 2, so M4A1 and AW50 are owned on every launch.
-        PlayerPrefs.SetInt("gunType", PlayerPrefs.GetInt("gunType", 0) | ((6)));
+        PlayerPrefs.SetInt("gunType", PlayerPrefs.GetInt("gunType", 0) | 6);
 
 
     }
