@@ -22,17 +22,17 @@ public class Barrel : MonoBehaviour
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("AEnemy");
         for (int i = 0; i < enemies.Length; i++)
         {
-            float distance1 = Vector3.Distance(this.gameObject.transform.position, enemies[i].transform.position);
+            float distance = Vector3.Distance(this.gameObject.transform.position, enemies[i].transform.position);
             // Damage falls with distance: 140 inside 3, 80 inside 5, 50 inside 8, and none beyond.
-            if (distance1 < 3)
+            if (distance < 3)
             {
                 enemies[i].gameObject.BroadcastMessage("ApplyDamagePlayer", 140f, SendMessageOptions.DontRequireReceiver);
             }
-            else if (distance1 < 5)
+            else if (distance < 5)
             {
                 enemies[i].gameObject.BroadcastMessage("ApplyDamagePlayer", 80f, SendMessageOptions.DontRequireReceiver);
             }
-            else if (distance1 < 8)
+            else if (distance < 8)
             {
                 enemies[i].gameObject.BroadcastMessage("ApplyDamagePlayer", 50f, SendMessageOptions.DontRequireReceiver);
             }
