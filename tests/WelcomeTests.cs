@@ -234,10 +234,10 @@ public class WelcomeTests : Scene
         setting.settingPanel = prefab.gameObject;
         Frames();
         MyDefine.isStoped = true;
-        setting.gameObject.SendMessage("OnClick");
+        Click(setting.gameObject);
         Assert.Null(panel.transform.Find("SettingPanel(Clone)"));
         MyDefine.isStoped = false;
-        setting.gameObject.SendMessage("OnClick");
+        Click(setting.gameObject);
         Transform copy = panel.transform.Find("SettingPanel(Clone)");
         Assert.Equal(new Vector3(1, 1, 1), copy.localScale);
         Assert.True(copy.gameObject.activeSelf);
